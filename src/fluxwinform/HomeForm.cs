@@ -214,7 +214,7 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
                 this.textViewer.Invoke(new Action(() =>
                 {
                     this.textViewer.AppendText(new string('-', 100));
-                    this.textViewer.AppendText(string.Format("\n\r{0}", e.ProcessLogEntry.ToString()));
+                    this.textViewer.AppendText(string.Format("\r\n{0}", e.ProcessLogEntry.ToString()));
                 }));
 
                 // En la lista
@@ -271,7 +271,7 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
             this.textViewer.Invoke(new Action(() =>
             {
                 this.textViewer.AppendText(new string('-', 100));
-                this.textViewer.AppendText(string.Format("\n\r{0}", e.EventLogEntry.ToString()));
+                this.textViewer.AppendText(string.Format("\r\n{0}", e.EventLogEntry.ToString()));
             }));
 
             // En la lista
