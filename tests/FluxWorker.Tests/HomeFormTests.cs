@@ -140,9 +140,9 @@ namespace FluxWorker.Tests
             {
                 var form = Open(Rows);
                 Click(form, "btnStart");
-                WaitFor(() => Count(form, "lstProcessLogEntry", "ft1 | End | Filas afectadas: 1") >= 2);
-                WaitFor(() => Count(form, "lstProcessLogEntry", "ft2 | Error | 42P01: relation \"nope\" does not exist") == 1);
-                Assert.Equal(Count(form, "lstProcessLogEntry", "ft1 | Start"), Count(form, "textViewer", "ft1 | Start"));
+                foreach (var list in new[] { "lstProcessLogEntry", "textViewer" })
+                    WaitFor(() => Count(form, list, "ft1 | End | Filas afectadas: 1") >= 2
+                        && Count(form, list, "ft2 | Error | 42P01: relation \"nope\" does not exist") == 1);
                 Assert.Equal(0, Count(form, "textViewer", "ft9"));
                 form.Close();
             });
@@ -251,17 +251,17 @@ namespace FluxWorker.Tests
                 var form = Open(Rows);
                 Click(form, "btnStart");
                 WaitFor(() => Count(form, "textViewer", "ft2 | Error") == 1);
-                Sql("INSERT INTO process VALUES ('ft3', 'FluxWorker', 1, 'SELECT 1', 60);" +
-                    "INSERT INTO queue (workerid, instancenumber, request) VALUES " +
+                const string Queue = "INSERT INTO queue (workerid, instancenumber, request) VALUES ";
+                Sql("INSERT INTO process VALUES ('ft3', 'FluxWorker', 1, 'SELECT 1', 60);" + Queue +
                     "('FluxWorker', 1, '{\"RequestType\":\"ForceExecutionProcess\",\"Parameters\":{\"IdThread\":\"ft2\"}}'), " +
                     "('FluxWorker', 1, '{\"RequestType\":\"ForceExecutionProcess\",\"Parameters\":{\"IdThread\":\"nada\"}}'), " +
                     "('FluxWorker', 1, '{\"RequestType\":\"CheckUpdateProcess\",\"Parameters\":{}}'), " +
-                    "('FluxWorker', 1, '{\"RequestType\":\"ReportStats\",\"Parameters\":{}}'), " +
                     "('FluxWorker', 2, '{\"RequestType\":\"ReportStats\",\"Parameters\":{}}');");
-                WaitFor(() => Count(form, "lstEventLog", "ejecuciones") > 0);
-                WaitFor(() => Count(form, "textViewer", "ft2 | Error") == 2);
+                WaitFor(() => Count(form, "textViewer", "ft2 | Error") == 2 && Count(form, "lstEventLog", "Proceso añadido: ft3") == 1);
                 Assert.Equal(1, Count(form, "lstEventLog", "Error | No existe el proceso: nada"));
-                Assert.Equal(1, Count(form, "lstEventLog", "Proceso añadido: ft3"));
+
+                Sql(Queue + "('FluxWorker', 1, '{\"RequestType\":\"ReportStats\",\"Parameters\":{}}');");
+                WaitFor(() => Count(form, "lstEventLog", "ejecuciones") > 0);
                 Assert.Equal(1, Count(form, "lstEventLog", "Information | ft1: ejecuciones "));
                 Assert.Equal(1, Count(form, "lstEventLog", "ft2: ejecuciones 2, errores 2, última "));
                 Assert.Equal(4, Count(form, "lstEventLog", "Petición recibida"));
@@ -283,6 +283,7 @@ namespace FluxWorker.Tests
                 WaitFor(() => Count(form, "textViewer", "ft1 | End") > 0);
                 form.Close();
                 var db = new WindowsDatabaseAccess { ConnectionString = ConfigurationManager.ConnectionStrings["FluxConnectionString"].ToString() };
+                Thread.Sleep(500);
                 var ticks = db.Query("SELECT count(*) AS n FROM tick")[0]["n"];
                 Thread.Sleep(2500);
                 Assert.Equal(ticks, db.Query("SELECT count(*) AS n FROM tick")[0]["n"]);

@@ -172,6 +172,7 @@ namespace MIROLIX.Flux.Runtime
             while (!process.Stopped)
             {
                 WriteProcessLog(id, ProcessLogEntryType.Start, command);
+                process.LastRun = DateTime.Now;
                 process.Runs++;
                 try
                 {
@@ -183,7 +184,6 @@ namespace MIROLIX.Flux.Runtime
                     // La primera línea del mensaje de la base de datos (el resto es la posición del error)
                     WriteProcessLog(id, ProcessLogEntryType.Error, ex.Message.Split('\n')[0]);
                 }
-                process.LastRun = DateTime.Now;
                 process.Wake.WaitOne(TimeSpan.FromSeconds(Convert.ToInt32(process.Settings["Interval"])));
             }
         }
