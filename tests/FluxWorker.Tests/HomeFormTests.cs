@@ -1,9 +1,11 @@
 using System;
 using System.Configuration;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MIROLIX.Flux.Queues;
+using MIROLIX.Flux.Runtime;
 using MIROLIX.Flux.Windows.Configuration;
 using MIROLIX.Flux.Windows.Worker.WinForm;
 using Newtonsoft.Json;
@@ -144,6 +146,14 @@ namespace FluxWorker.Tests
                     WaitFor(() => Count(form, list, "ft1 | End | Filas afectadas: 1") >= 2
                         && Count(form, list, "ft2 | Error | 42P01: relation \"nope\" does not exist") == 1);
                 Assert.Equal(0, Count(form, "textViewer", "ft9"));
+
+                // Detenido y arrancado de nuevo sin cambios en la base de datos, vuelve a ejecutar sus procesos
+                var worker = (WorkerManager)typeof(HomeForm).GetField("managWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                worker.Stop();
+                worker.Start();
+                WaitFor(() => Count(form, "textViewer", "iniciado: 2 procesos") == 2);
+                var runs = Count(form, "textViewer", "ft1 | End");
+                WaitFor(() => Count(form, "textViewer", "ft1 | End") > runs);
                 form.Close();
             });
         }

@@ -95,6 +95,7 @@ namespace MIROLIX.Flux.Runtime
                 return;
             }
             running = true;
+            stopping.Reset();
             new Thread(ServeQueue) { IsBackground = true }.Start();
 
             WriteEvent(EventType.Information, string.Format("Worker {0} instancia {1} iniciado: {2} procesos", workerId, instanceNumber, ProcessThreadList.Count));
@@ -150,7 +151,8 @@ namespace MIROLIX.Flux.Runtime
                     ProcessThread current;
                     if (ProcessThreadList.TryGetValue(row.Key, out current))
                     {
-                        if (JsonConvert.SerializeObject(current.Settings) == JsonConvert.SerializeObject(row.Value))
+                        // Uno detenido (Stop) se arranca de nuevo aunque no haya cambiado
+                        if (!current.Stopped && JsonConvert.SerializeObject(current.Settings) == JsonConvert.SerializeObject(row.Value))
                             continue;
                         current.Stop();
                         changes.Add("Proceso modificado: " + row.Key);
