@@ -328,8 +328,8 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
         
         private void HomeForm_Load(object sender, EventArgs e)
         {
-            var processLogEntryTypeNames = Enum.GetNames(typeof(EventType));
-            this.cmdEventLogEntryTypes.Items.AddRange(processLogEntryTypeNames);
+            var eventTypeNames = Enum.GetNames(typeof(EventType));
+            this.cmdEventLogEntryTypes.Items.AddRange(eventTypeNames);
             this.cmdEventLogEntryTypes.Items.Insert(0, "All");
             foreach (PresentationControls.CheckBoxComboBoxItem item in this.cmdEventLogEntryTypes.CheckBoxItems)
             {
@@ -337,8 +337,8 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
                     item.Checked = true;
             }
 
-            var EventLogEntryTypeNames = Enum.GetNames(typeof(ProcessLogEntryType));
-            this.cmdProcessLogEntryTypes.Items.AddRange(EventLogEntryTypeNames);
+            var processLogEntryTypeNames = Enum.GetNames(typeof(ProcessLogEntryType));
+            this.cmdProcessLogEntryTypes.Items.AddRange(processLogEntryTypeNames);
             this.cmdProcessLogEntryTypes.Items.Insert(0, "All");
             foreach (PresentationControls.CheckBoxComboBoxItem item in this.cmdProcessLogEntryTypes.CheckBoxItems)
             {
