@@ -170,14 +170,14 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
                         {
                             if (i.Value.Settings != null)
                             {
-                                foreach (var cnf in i.Value.Settings as Dictionary<string, object>)
+                                foreach (var cnf in i.Value.Settings)
                                 {
                                     if (!this.dtgProcessThreads.Columns.Contains(cnf.Key))
                                         this.dtgProcessThreads.Columns.Add(cnf.Key, cnf.Key);
                                 }
 
                                 this.dtgProcessThreads.Rows.Add(
-                                    (i.Value.Settings as Dictionary<string, object>).Values.ToArray());
+                                    i.Value.Settings.Values.ToArray());
                             }
                         }
 
@@ -199,9 +199,8 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
                     })); 
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var msg = ex.Message;
             }
         }
 
@@ -258,9 +257,8 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
                     }));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var msg = ex.Message;
             }
         }
 
@@ -318,10 +316,8 @@ namespace MIROLIX.Flux.Windows.Worker.WinForm
                     }));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var msg = ex.Message;
-
             }
         }
         #endregion
